@@ -1,0 +1,13 @@
+namespace GUI.Client
+{
+	/// <summary>
+	/// Может ли элемент дерева быть удален
+	/// </summary>
+	public interface INodeDelete
+	{
+		/// <summary>
+		/// Может ли элемент дерева быть удален
+		/// </summary>
+		bool IsDelete { get; }
+	}
+}

@@ -1,0 +1,19 @@
+using JALTEVIK.BusinessLogic.ObjectOriented;
+using Entities.DeviceOriented;
+
+namespace GUI.Client.Modules.ArchiveSystemTime
+{
+    public class StarterHelper: StarterHelperBase
+    {
+        /// <summary>
+        /// Registers the icons under the keys that the archive time nodes return as NodeImageKey.
+        /// </summary>
+        protected override void FillTreeIconHolder()
+        {
+            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconChannel", GUI.Client.ArchiveSystemTimeResource.IconChannel);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconTime", GUI.Client.ArchiveSystemTimeResource.IconTime);
+
+            GUI.Holders.TreeImageHolder.Instance.SetIcon("", GUI.Client.ArchiveSystemTimeResource.IconRecordType);
+        }
+    }
+}

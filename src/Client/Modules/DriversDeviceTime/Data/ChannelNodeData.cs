@@ -1,0 +1,95 @@
+using System;
+using GUI.UiCore;
+using Entities.DeviceOriented;
+using System.Collections.Generic;
+
+namespace GUI.Client.Modules.DriversDeviceTime.Data
+{
+
+    public class ChannelNodeData : NodeDataBase, INodeChannel, INodeMultiSelect, INodeExportChannel, INodeExportRecords
+    {
+        private readonly DateTime date;
+        private readonly IChannel _сhannel;
+        private readonly List<PlayBackDeviceRecord> _records;
+
+        public IChannel Channel
+        {
+            get { return _сhannel; }
+        }
+
+        public ChannelNodeData(string name, IChannel channel, DateTime date, List<PlayBackDeviceRecord> records)
+        {
+            Name = name;
+            _сhannel = channel;
+            this.date = date;
+            _records = records;
+        }
+
+
+        public override string NodeImageKey
+        {
+            get { return "ArchiveSystemTimeModule.IconChannel"; }
+        }
+
+        public override string NodeCaption
+        {
+            get { return Name; }
+        }
+
+
+        public override bool EqualsTo(ItemData obj)
+        {
+            // The cast throws if obj is not a ChannelNodeData.
+            var data = (ChannelNodeData)obj;
+            // Equality uses both the name and the channel GUID.
+            return Name == data.Name && _сhannel.ChannelGuid == data._сhannel.ChannelGuid;
+        }
+
+        public override int GetHashCodeDict()
+        {
+            // The hash uses only the name and the type, so it stays consistent with EqualsTo,
+            // where equal nodes have equal names.
+            return Name.GetHashCode() ^ GetType().GetHashCode();
+        }
+
+        public string Name
+        {
+            get;
+            private set;
+        }
+
+        IChannel INodeChannel.Channel
+        {
+            get { return _сhannel; }
+        }
+
+        public DateTime Date
+        {
+            get { return date; }
+        }
+
+        public string Caption
+        {
+            // The caption uses the current culture's short date format, so its text depends on
+            // locale.
+            get { return string.Format("{0} {1}", Name, date.ToShortDateString()); }
+        }
+
+        IChannel INodeExportChannel.Channel
+        {
+            get
+            {
+                return _сhannel;
+            }
+        }
+
+        public List<PlayBackDeviceRecord> Records
+        {
+            get
+            {
+                return _records;
+            }
+        }
+    }
+
+}

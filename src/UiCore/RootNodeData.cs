@@ -1,0 +1,9 @@
+namespace GUI.UiCore
+{
+	/// <summary>
+	/// Данные для корневого элемента
+	/// </summary>
+	public class RootNodeData : GUI.Client.ItemData
+	{
+	}
+}
