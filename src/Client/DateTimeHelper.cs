@@ -36,12 +36,12 @@ namespace GUI.Client
 
 
         /// <summary>
-        /// Only a later date with a higher day of month is cut back; day 6 08:00 against day 5
-        /// 10:00 gives day 5 23:59:59.999.
+        /// A date on a later day is cut back to the end of currentDate's day; day 6 08:00 against
+        /// day 5 10:00 gives day 5 23:59:59.999.
         /// </summary>
         public static DateTime CheckDayEndDate(this DateTime date, DateTime currentDate)
         {
-            if (date <= currentDate || date.Day <= currentDate.Day)
+            if (date <= currentDate || date.Date <= currentDate.Date)
                 return date;
 
             return new DateTime(currentDate.Year, currentDate.Month, currentDate.Day).Add(TimeEndDay);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using GUI.Client;
 using GUI.Client.Resources;
-using RVI_VSS.Utils.Generics;
+using GARVOLIX_VSS.Utils.Generics;
 
 namespace GUI.Holders
 {

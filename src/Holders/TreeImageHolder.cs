@@ -1,5 +1,5 @@
 using System.Drawing;
-using RVI_VSS.Utils.Generics;
+using GARVOLIX_VSS.Utils.Generics;
 
 namespace GUI.Holders
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Media;
 using API;
 using GUI.Client;
-using RVI_VSS.Utils.Generics;
+using GARVOLIX_VSS.Utils.Generics;
 
 namespace GUI.Holders
 {

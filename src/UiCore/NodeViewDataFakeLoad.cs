@@ -1,4 +1,3 @@
-using GARVOLIX_VSS.ViewModels.Event;
 using GUI.Client;
 
 namespace GUI.UiCore

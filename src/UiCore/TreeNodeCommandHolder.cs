@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using JALTEVIK.Utils.Generics;
+using GARVOLIX_VSS.Utils.Generics;
 
 using GUI.Client;
 using GUI.Client.Commands;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using API;
 using GUI.Holders;
-using RVI_VSS.BusinessLogic.Archive.Interfaces;
+using GARVOLIX_VSS.BusinessLogic.Archive.Interfaces;
 
 namespace GUI.Client.Helpers
 {

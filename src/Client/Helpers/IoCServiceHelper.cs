@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using API;
 using IoCService;
-using RVI_VSS.BusinessLogic;
-using RVI_VSS.BusinessLogic.Archive.Interfaces;
-using RVI_VSS.BusinessLogic.Repository.Interfaces;
-using RVI_VSS.BusinessLogic.SystemLog;
+using GARVOLIX_VSS.BusinessLogic;
+using GARVOLIX_VSS.BusinessLogic.Archive.Interfaces;
+using GARVOLIX_VSS.BusinessLogic.Repository.Interfaces;
+using GARVOLIX_VSS.BusinessLogic.SystemLog;
 
 namespace GUI.Client.Helpers
 {

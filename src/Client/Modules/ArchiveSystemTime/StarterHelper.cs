@@ -1,4 +1,3 @@
-using JALTEVIK.BusinessLogic.ObjectOriented;
 using Entities.DeviceOriented;
 
 namespace GUI.Client.Modules.ArchiveSystemTime
@@ -10,10 +9,10 @@ namespace GUI.Client.Modules.ArchiveSystemTime
         /// </summary>
         protected override void FillTreeIconHolder()
         {
-            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconChannel", GUI.Client.ArchiveSystemTimeResource.IconChannel);
-            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconTime", GUI.Client.ArchiveSystemTimeResource.IconTime);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconChannel", ArchiveSystemTimeResource.IconChannel);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconTime", ArchiveSystemTimeResource.IconTime);
 
-            GUI.Holders.TreeImageHolder.Instance.SetIcon("", GUI.Client.ArchiveSystemTimeResource.IconRecordType);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon("", ArchiveSystemTimeResource.IconRecordType);
         }
     }
 }

@@ -5,8 +5,6 @@ using System.Collections.ObjectModel;
 using API;
 using API.Records;
 using GUI.Client.Modules.DriversDeviceTime.Data;
-using GUI.Types;
-using GUI.Types.Enums;
 using Entities.DeviceOriented;
 using GUI.UiCore;
 using ArchiveChannelNodeData = GUI.Client.Modules.ArchiveSystem.Data.ChannelNodeData;

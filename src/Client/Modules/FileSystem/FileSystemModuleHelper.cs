@@ -17,7 +17,7 @@ namespace GUI.Client.Modules.FileSystem
         /// <summary>
         /// Only files with these extensions or the export mask are listed; matching ignores case.
         /// </summary>
-        public static readonly string[] patternFiles = new string[] { ".rva", ".avi", ".mkv" ,JALTEVIK.BusinessLogic.ApplicationSettings.ExportFileMask};
+        public static readonly string[] patternFiles = new string[] { ".rva", ".avi", ".mkv" ,GARVOLIX_VSS.BusinessLogic.ApplicationSettings.ExportFileMask};
 
 
         #region 2 Уровень
@@ -239,11 +239,11 @@ namespace GUI.Client.Modules.FileSystem
                 foreach (string networkCompName in comps)
                 {
                     string[] elem = networkCompName.Split("|".ToCharArray());
-                    // Every entry that is not a share counts as a computer, and the whole entry
-                    // string is passed as its path.
+                    // Every entry that is not a share counts as a computer, and the remote name
+                    // before '|' is passed as its path.
                     if (elem.Length <= 0 || elem[elem.Length - 1] != ServerEnum.ResourceDisplayType.RESOURCEDISPLAYTYPE_SHARE.ToString())
                     {
-                        var compN = new NetworkComputerNodeData(groupNodeData.Name, networkCompName);
+                        var compN = new NetworkComputerNodeData(groupNodeData.Name, networkCompName.Substring(0, networkCompName.IndexOf("|", 1)));
                         var compVD = new NodeViewData(compN, providerData, NodeStatus.CollapsedWithFakeNode);
 
                         nodes.Add(compVD);
@@ -272,9 +272,9 @@ namespace GUI.Client.Modules.FileSystem
 
                     if (elem.Length <= 0 || elem[elem.Length - 1] != ServerEnum.ResourceDisplayType.RESOURCEDISPLAYTYPE_SHARE.ToString())
                         continue;
-                    // This is a prefix test on the raw string, so a computer whose name starts
-                    // with another's also matches its shares.
-                    if (networkCompShare.StartsWith(compNodeData.Path))
+                    // The share's path must start with this computer's path and a backslash, so
+                    // \\srv does not take the shares of \\srv2.
+                    if (networkCompShare.StartsWith(compNodeData.Path + "\\"))
                     {
                         var r = networkCompShare.Substring(0, networkCompShare.IndexOf("|", 1));
                         // This strips "\\server\" to leave the share name; for example

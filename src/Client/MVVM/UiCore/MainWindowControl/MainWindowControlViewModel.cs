@@ -1,4 +1,4 @@
-using JALTEVIK.ViewModels.Controls.Utils;
+using GARVOLIX_VSS.ViewModels.Controls.Utils;
 
 namespace GUI.Client.MVVM.UiCore.MainWindowControl
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using JALTEVIK.BusinessLogic.Archive.Interfaces;
+using GARVOLIX_VSS.BusinessLogic.Archive.Interfaces;
 using GUI.UiCore;
 using GUI.Client.Helpers;
-using JALTEVIK.BusinessLogic.Archive.Enumerables;
 
 namespace GUI.Client.Modules.ArchiveSystemTime.Data
 {

@@ -32,12 +32,12 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
         public override bool EqualsTo(ItemData obj)
         {
             var nodeData = (TimeNodeData)obj;
-            return ReferenceEquals(Data, nodeData.Data) && Name == nodeData.Name && Event.EventType == nodeData.Event.EventType;
+            return ReferenceEquals(Data, nodeData.Data) && Name == nodeData.Name && Data.NetRecordFileInfo.RecordEventType == nodeData.Data.NetRecordFileInfo.RecordEventType;
         }
 
         public override int GetHashCodeDict()
         {
-            return Event.EventType.GetHashCode() ^ Event.Id.GetHashCode() ^ GetType().GetHashCode();
+            return Data.NetRecordFileInfo.RecordEventType.GetHashCode() ^ Data.GetHashCode() ^ GetType().GetHashCode();
         }
 
         #region INodeDataPlay

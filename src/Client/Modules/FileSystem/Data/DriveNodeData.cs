@@ -1,6 +1,6 @@
 using System.IO;
 using GUI.UiCore;
-using JALTEVIK.BusinessLogic.Archive.Interfaces;
+using GARVOLIX_VSS.BusinessLogic.Archive.Interfaces;
 
 namespace GUI.Client.Modules.FileSystem.Data
 {

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using GUI.UiCore;
-using JALTEVIK.BusinessLogic.Archive.Interfaces;
+using GARVOLIX_VSS.BusinessLogic.Archive.Interfaces;
 using GUI.Client.Helpers;
 using GUI.Client.Modules.ArchiveSystemTime.Data;
 
