@@ -13,16 +13,18 @@ namespace IoCService
     {
         static IoCService _instance;
 
-        readonly Dictionary<Type, Func<object>> _factories = new Dictionary<Type, Func<object>>();
-        readonly Dictionary<Type, object> _services = new Dictionary<Type, object>();
+        readonly Dictionary<Type, object> _services;
 
         IoCService()
         {
-            _factories[typeof(ISystemPerimeter)] = () => new Stubs.SystemPerimeter();
-            _factories[typeof(IArchiveController)] = () => new Stubs.ArchiveController();
-            _factories[typeof(IRepositoryManager)] = () => new RepositoryManager();
-            _factories[typeof(IArchiveSettings)] = () => new Stubs.ArchiveSettings();
-            _factories[typeof(ISystemLog)] = () => new Stubs.SystemLog();
+            _services = new Dictionary<Type, object>
+            {
+                { typeof(ISystemPerimeter), new Stubs.SystemPerimeter() },
+                { typeof(IArchiveController), new Stubs.ArchiveController() },
+                { typeof(IRepositoryManager), new RepositoryManager() },
+                { typeof(IArchiveSettings), new Stubs.ArchiveSettings() },
+                { typeof(ISystemLog), new Stubs.SystemLog() }
+            };
         }
 
         public static IoCService Instance
@@ -30,15 +32,9 @@ namespace IoCService
             get { return _instance ?? (_instance = new IoCService()); }
         }
 
-        /// <summary>
-        /// One instance of each service, made at its first request.
-        /// </summary>
         public T Get<T>()
         {
-            object service;
-            if (!_services.TryGetValue(typeof(T), out service))
-                _services[typeof(T)] = service = _factories[typeof(T)]();
-            return (T)service;
+            return (T)_services[typeof(T)];
         }
     }
 }

@@ -111,10 +111,13 @@ namespace GUI.Client.Modules.FileSystem
                 IntPtr buffer = Marshal.AllocHGlobal(BufferSize);
                 try
                 {
-                    int count = -1;
-                    int size = BufferSize;
-                    while (WNetEnumResource(handle, ref count, buffer, ref size) == NO_ERROR)
+                    while (true)
                     {
+                        int count = -1;
+                        int size = BufferSize;
+                        if (WNetEnumResource(handle, ref count, buffer, ref size) != NO_ERROR)
+                            break;
+
                         for (int i = 0; i < count; i++)
                         {
                             var resource = (NETRESOURCE)Marshal.PtrToStructure(buffer + i * Marshal.SizeOf(typeof(NETRESOURCE)), typeof(NETRESOURCE));
@@ -123,9 +126,6 @@ namespace GUI.Client.Modules.FileSystem
                             if ((resource.dwUsage & ResourceUsage.RESOURCEUSAGE_CONTAINER) == ResourceUsage.RESOURCEUSAGE_CONTAINER && resource.dwDisplayType == displayType)
                                 Enumerate(resource, scope, type, usage, displayType);
                         }
-
-                        count = -1;
-                        size = BufferSize;
                     }
                 }
                 finally
