@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using API;
+using API.Records;
+using Entities.DeviceOriented;
 using GUI.Client;
 using GUI.Client.Helpers;
 using GUI.Client.Modules.ArchiveSystem;
@@ -55,6 +57,26 @@ namespace Tests
                     Channel(12, "Cam2", "")) +
                 Device(3, "Side", "status='DeleteFromPerimeter' added='2026-03-02T09:00:00'", Channel(31, "Cam1", Alarm)) +
                 Device(2, "Old", "status='Deleted' added='2026-01-01T09:00:00' removed='2026-03-05T18:00:00'", Channel(21, "Cam1", Alarm)));
+        }
+
+        /// <summary>
+        /// A channel of the sample that is coupled to no device.
+        /// </summary>
+        class LooseChannel : IChannel
+        {
+            readonly IChannel _channel;
+            public LooseChannel(IChannel channel) { _channel = channel; }
+            public long Id { get { return _channel.Id; } }
+            public Guid ChannelGuid { get { return _channel.ChannelGuid; } }
+            public string Name { get { return _channel.Name; } }
+            public IDevice CoupledDevice { get { return null; } }
+            public List<PlayBackDeviceRecord> QueryRecordFiles(DateTime from, DateTime to) { return _channel.QueryRecordFiles(from, to); }
+        }
+
+        static NodeViewData Loose(NodeViewData channel)
+        {
+            var data = (ChannelNodeData)channel.NodeData;
+            return new NodeViewData(new ChannelNodeData(data.Name, new LooseChannel(data.Channel), Day), null, NodeStatus.Empty);
         }
 
         static List<NodeViewData> ChannelsOf(List<NodeViewData> devices)
@@ -149,6 +171,11 @@ namespace Tests
             Assert.Equal(Day.AddHours(12).AddMinutes(31), play.StopTime);
             Assert.Equal("Gate_Cam1", play.DeviceChannelName);
             Assert.Equal(11, ((INodeExportChannel)times[2].NodeData).Channel.Id);
+
+            // An event with no file list has no path.
+            var ev = ((GUI.Client.Modules.ArchiveSystemTime.Data.TimeNodeData)times[0].NodeData).Event;
+            ev.RecordFiles = null;
+            Assert.Equal("", new GUI.Client.Modules.ArchiveSystemTime.Data.TimeNodeData(null, ev).Path);
         }
 
         [Fact]
@@ -165,6 +192,11 @@ namespace Tests
             // Beside a device, a channel of a device out of the perimeter is left out.
             var mixed = new List<NodeViewData> { devices[0], channels.Single(c => ((ChannelNodeData)c.NodeData).Channel.Id == 31) };
             Assert.Equal(new[] { "Gate:Cam1" }, Captions(ArchiveTimeTree(mixed, TimeSpan.Zero)));
+
+            // A channel coupled to no device is left out too.
+            var loose = Loose(channels[0]);
+            Assert.Empty(ArchiveTimeTree(new List<NodeViewData> { loose }, TimeSpan.Zero));
+            Assert.Equal(new[] { "Gate:Cam1" }, Captions(ArchiveTimeTree(new List<NodeViewData> { devices[0], loose }, TimeSpan.Zero)));
         }
 
         [Fact]
@@ -190,11 +222,18 @@ namespace Tests
         public void RecordingsTreeOfChannelsSkipsDeletedDevices()
         {
             WriteSample();
-            var channels = ChannelsOf(Devices(new ArchiveSystemModule(), Day));
+            var devices = Devices(new ArchiveSystemModule(), Day);
+            var channels = ChannelsOf(devices);
             var tree = RecordingsTree(channels, new TimeSpan(6, 30, 0));
 
             Assert.Equal(new[] { "Gate:Cam1", "Side:Cam1" }, Captions(tree));
             Assert.Equal(new[] { "тревоги [2]", "действия [1]" }, Captions(tree[0].Nodes));
+
+            // A channel coupled to no device, and beside a device an entry with no node data, are
+            // left out.
+            var loose = Loose(channels[0]);
+            Assert.Empty(RecordingsTree(new List<NodeViewData> { loose }, TimeSpan.Zero));
+            Assert.Equal(new[] { "Gate:Cam1" }, Captions(RecordingsTree(new List<NodeViewData> { devices[0], loose, new NodeViewDataFakeLoad() }, TimeSpan.Zero)));
         }
 
         [Fact]

@@ -120,6 +120,11 @@ namespace Tests
 
             Assert.Empty(holder.GetCommands(new ComputerNodeData()));
             Assert.Empty(holder.GetCommands(null));
+
+            holder.Clear();
+            Assert.Empty(holder.GetCommands(node));
+            holder.RegisterCommand("Open", typeof(OpenNode), typeof(OpenCommand), typeof(OpenHandler));
+            Assert.Single(holder.GetCommands(node));
         }
     }
 }

@@ -65,18 +65,12 @@ namespace GUI.UiCore
     protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
     {
       // Off the owner thread, the caller blocks until handlers have run on the UI thread at
-      // Background priority. Exceptions from those handlers are swallowed.
+      // Background priority. Exceptions from those handlers reach the caller.
       if (Dispatcher != null && !Dispatcher.CheckAccess())
       {
         Dispatcher.Invoke(new Action(() =>
         {
-          try
-          {
-            DispatcherCollection_OnCollectionChanged(e);
-          }
-          catch
-          {
-          }
+          DispatcherCollection_OnCollectionChanged(e);
         }), DispatcherPriority.Background);
         return;
       }

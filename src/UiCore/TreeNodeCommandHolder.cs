@@ -96,6 +96,7 @@ namespace GUI.UiCore
         public void Clear()
         {
             _collection.Clear();
+            _names.Clear();
         }
     }
 }

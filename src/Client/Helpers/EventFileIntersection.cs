@@ -80,8 +80,8 @@ namespace GUI.Client.Helpers
             foreach (IArchiveEvent ev in archiveEvents)
             {
                 // Sorting the files here assigns a new list to the event, so callers see their
-                // files reordered.
-                ev.RecordFiles = (from recFile in ev.RecordFiles orderby recFile.StartRecord select recFile).ToList();
+                // files reordered; a missing list becomes an empty one.
+                ev.RecordFiles = (from recFile in ev.RecordFiles ?? new List<IRecordFile>() orderby recFile.StartRecord select recFile).ToList();
 
                 List<IRecordFile> userRemovedFiles = GetUserRemovedFiles(ev);
 

@@ -81,7 +81,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime
                     if (deviceNode.NodeData is DeviceChannelNodeData)
                     {
                         DeviceChannelNodeData channelNodeData = (DeviceChannelNodeData)deviceNode.NodeData;
-                        if (ChannelHasRecords((int)channelNodeData.Channel.Id, DateTimeHelper.NewDate(date, start), DateTimeHelper.NewDate(date, end)))
+                        if (channelNodeData.Channel.CoupledDevice != null && ChannelHasRecords((int)channelNodeData.Channel.Id, DateTimeHelper.NewDate(date, start), DateTimeHelper.NewDate(date, end)))
                         {
                             string name = String.Format("{0}:{1}", channelNodeData.Channel.CoupledDevice.Name, channelNodeData.Name);
                             ChannelNodeData data = new ChannelNodeData(name, channelNodeData.Channel, date);
@@ -102,7 +102,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime
                 foreach (var deviceNode in deviceNodes)
                 {
                     // AddChannel returns false only for non-channel nodes; those are then handled
-                    // as devices whose channels are all added.
+                    // as devices whose channels are all added, unless already listed.
                     if (!AddChannel(result, deviceNode, providerData, date, start, end))
                     {
                         if (deviceNode.NodeData is DeviceNodeData)
@@ -113,7 +113,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime
                                 string name = String.Format("{0}:{1}", deviceNodeData.Device.Name, channel.Name);
 
                                 ChannelNodeData data = new ChannelNodeData(name, channel, date);
-                                if (ChannelHasRecords((int)channel.Id, DateTimeHelper.NewDate(date, start), DateTimeHelper.NewDate(date, end)))
+                                if (!result.Exists(res => res.NodeData != null && res.NodeData.EqualsTo(data)) && ChannelHasRecords((int)channel.Id, DateTimeHelper.NewDate(date, start), DateTimeHelper.NewDate(date, end)))
                                 {
                                     NodeViewData node = new NodeViewData(data, providerData, NodeStatus.ExpandedWithChildren);
                                     result.Add(node);
@@ -176,8 +176,8 @@ namespace GUI.Client.Modules.ArchiveSystemTime
         }
 
         /// <summary>
-        /// Returns true whenever the node is a channel, even if it was skipped because its device
-        /// was removed from the perimeter or it is already listed.
+        /// Returns true whenever the node is a channel, even if it was skipped because it has no
+        /// device, its device was removed from the perimeter or it is already listed.
         /// </summary>
         private bool AddChannel(List<NodeViewData> result, NodeViewData channelDeviceNode, NodeProviderData providerData, DateTime date, TimeSpan start, TimeSpan end)
         {
@@ -185,7 +185,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime
             {
                 DeviceChannelNodeData nodeData = (DeviceChannelNodeData)channelDeviceNode.NodeData;
 
-                if (nodeData.Channel != null && nodeData.Channel.CoupledDevice != null && nodeData.Channel.CoupledDevice.Status == Entities.DeviceOriented.DeviceStatuses.DeleteFromPerimeter)
+                if (nodeData.Channel == null || nodeData.Channel.CoupledDevice == null || nodeData.Channel.CoupledDevice.Status == Entities.DeviceOriented.DeviceStatuses.DeleteFromPerimeter)
                     return true;
 
                 string name = String.Format("{0}:{1}", nodeData.Channel.CoupledDevice.Name, nodeData.Name);

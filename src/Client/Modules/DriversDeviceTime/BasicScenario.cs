@@ -85,8 +85,8 @@ namespace GUI.Client.Modules.DriversDeviceTime
                     if(channelNode.NodeData is ArchiveChannelNodeData) //каналы
                     {
                         var node = (ArchiveChannelNodeData)channelNode.NodeData;
-                        // Channels whose device is marked deleted are left out.
-                        if (node.Channel != null && node.Channel.CoupledDevice != null && node.Channel.CoupledDevice.Status == DeviceStatuses.Deleted)//ошибка
+                        // Channels with no device or whose device is marked deleted are left out.
+                        if (node.Channel == null || node.Channel.CoupledDevice == null || node.Channel.CoupledDevice.Status == DeviceStatuses.Deleted)//ошибка
                             continue;
 
                         List<PlayBackDeviceRecord> files;
@@ -122,7 +122,7 @@ namespace GUI.Client.Modules.DriversDeviceTime
                     
                     //если проигрыватель создан из ноды ChannelNodes типа DeviceNode, то просматриваются все каналы для выбранного устройства
 
-                    if (channelDeviceNode.NodeData != null && !(channelDeviceNode.NodeData is DeviceNodeData))
+                    if (!(channelDeviceNode.NodeData is DeviceNodeData))
                         continue;
 
                     var deviceNode = (DeviceNodeData)channelDeviceNode.NodeData;
@@ -133,6 +133,7 @@ namespace GUI.Client.Modules.DriversDeviceTime
                         {
                             string name = string.Format("{0}:{1}", deviceNode.Device.Name, channel.Name);
                             var channelNodeData = new ChannelNodeData(name, channel, date, files);
+                            if (result.Exists(res => res.NodeData != null && res.NodeData.EqualsTo(channelNodeData))) continue;
                             var nodeChannel = new NodeViewData(channelNodeData, nodeViewData.ProviderData, NodeStatus.ExpandedWithChildren);
                             result.Add(nodeChannel);
                         }
@@ -190,8 +191,9 @@ namespace GUI.Client.Modules.DriversDeviceTime
         }
 
         /// <summary>
-        /// Returns true for any archive channel node, including a skipped deleted one, and false
-        /// otherwise so the caller tries the device path. files is always assigned.
+        /// Returns true for any archive channel node, including a skipped one with no device or a
+        /// deleted device, and false otherwise so the caller tries the device path. files is always
+        /// assigned.
         /// </summary>
         private bool AddChannel(List<NodeViewData> result, NodeViewData channelDeviceNode, NodeProviderData providerData, DateTime date, TimeSpan start, TimeSpan end, out List<PlayBackDeviceRecord> files)
         {
@@ -199,7 +201,7 @@ namespace GUI.Client.Modules.DriversDeviceTime
             if (channelDeviceNode.NodeData is ArchiveChannelNodeData)
             {
                 var node = (ArchiveChannelNodeData)channelDeviceNode.NodeData;
-                if (node.Channel != null && node.Channel.CoupledDevice != null && node.Channel.CoupledDevice.Status == DeviceStatuses.Deleted)//ошибка
+                if (node.Channel == null || node.Channel.CoupledDevice == null || node.Channel.CoupledDevice.Status == DeviceStatuses.Deleted)//ошибка
                     return true;
 
                 files = node.Channel.QueryRecordFiles(

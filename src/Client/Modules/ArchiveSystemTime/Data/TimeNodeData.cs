@@ -135,7 +135,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
                 // Cached after the first non-blank result; a blank result is looked up again on
                 // the next read.
                 if (string.IsNullOrWhiteSpace(path))
-                    path = (Event.RecordFiles.Count() > 0 && Event.RecordFiles.Take(1) != null) ? Event.RecordFiles.Take(1).FirstOrDefault().FilePath : string.Empty;
+                    path = (Event.RecordFiles != null && Event.RecordFiles.Count() > 0 && Event.RecordFiles.Take(1) != null) ? Event.RecordFiles.Take(1).FirstOrDefault().FilePath : string.Empty;
                 return path;
             }
         }
