@@ -12,13 +12,13 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
     {
         private readonly DateTime date;
 
-        private readonly IChannel _сhannel;
-        public IChannel Channel { get { return _сhannel; } }
+        private readonly IChannel _channel;
+        public IChannel Channel { get { return _channel; } }
 
         public ChannelNodeData(string name, IChannel channel, DateTime date)
         {
             Name = name;
-            _сhannel = channel;
+            _channel = channel;
             this.date = date;
         }
 
@@ -33,7 +33,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
         public override bool EqualsTo(ItemData obj)
         {
             var nodeData = (ChannelNodeData)obj;
-            return Name == nodeData.Name && _сhannel.ChannelGuid == nodeData._сhannel.ChannelGuid;
+            return Name == nodeData.Name && _channel.ChannelGuid == nodeData._channel.ChannelGuid;
         }
 
         public override int GetHashCodeDict()
@@ -43,7 +43,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
         }
 
         public string Name { get; private set; }
-        IChannel INodeChannel.Channel { get { return _сhannel; } }
+        IChannel INodeChannel.Channel { get { return _channel; } }
 
         public DateTime Date { get { return date; } }
 
@@ -51,7 +51,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
         /// Name followed by the date in the current culture's short date format.
         /// </summary>
         public string Caption { get { return string.Format("{0} {1}", Name, date.ToShortDateString()); } }
-        IChannel IExportEventFiles.Channel { get { return _сhannel; } }
-        IChannel INodeExportChannel.Channel { get { return _сhannel; } }
+        IChannel IExportEventFiles.Channel { get { return _channel; } }
+        IChannel INodeExportChannel.Channel { get { return _channel; } }
     }
 }

@@ -16,11 +16,11 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
 
         public IArchiveEvent Event { get; private set; }
 
-        private readonly Entities.DeviceOriented.IChannel сhannel;
+        private readonly Entities.DeviceOriented.IChannel channel;
 
-        public TimeNodeData(Entities.DeviceOriented.IChannel сhannel, IArchiveEvent ev)
+        public TimeNodeData(Entities.DeviceOriented.IChannel channel, IArchiveEvent ev)
         {
-            this.сhannel = сhannel;
+            this.channel = channel;
             Event = ev;
 
             // A null StopTime compares as the day of DateTime.MinValue, so it usually counts as a
@@ -143,14 +143,14 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
         public DateTime? StopTime { get { return Event.StopTime; } }
         public string DeviceChannelName
         {
-            get { return string.Format("{0}_{1}", сhannel.CoupledDevice.Name, сhannel.Name); }
+            get { return string.Format("{0}_{1}", channel.CoupledDevice.Name, channel.Name); }
         }
 
         #endregion
 
         #region INodeExportChannel Members
 
-        Entities.DeviceOriented.IChannel INodeExportChannel.Channel { get { return сhannel; } }
+        Entities.DeviceOriented.IChannel INodeExportChannel.Channel { get { return channel; } }
 
         #endregion
     }

@@ -9,18 +9,18 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
     public class ChannelNodeData : NodeDataBase, INodeChannel, INodeMultiSelect, INodeExportChannel, INodeExportRecords
     {
         private readonly DateTime date;
-        private readonly IChannel _сhannel;
+        private readonly IChannel _channel;
         private readonly List<PlayBackDeviceRecord> _records;
 
         public IChannel Channel
         {
-            get { return _сhannel; }
+            get { return _channel; }
         }
 
         public ChannelNodeData(string name, IChannel channel, DateTime date, List<PlayBackDeviceRecord> records)
         {
             Name = name;
-            _сhannel = channel;
+            _channel = channel;
             this.date = date;
             _records = records;
         }
@@ -42,7 +42,7 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
             // The cast throws if obj is not a ChannelNodeData.
             var data = (ChannelNodeData)obj;
             // Equality uses both the name and the channel GUID.
-            return Name == data.Name && _сhannel.ChannelGuid == data._сhannel.ChannelGuid;
+            return Name == data.Name && _channel.ChannelGuid == data._channel.ChannelGuid;
         }
 
         public override int GetHashCodeDict()
@@ -60,7 +60,7 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
 
         IChannel INodeChannel.Channel
         {
-            get { return _сhannel; }
+            get { return _channel; }
         }
 
         public DateTime Date
@@ -79,7 +79,7 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
         {
             get
             {
-                return _сhannel;
+                return _channel;
             }
         }
 

@@ -13,12 +13,12 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
     {
         public readonly string Name;
 
-        private readonly IChannel _сhannel;
+        private readonly IChannel _channel;
         public readonly PlayBackDeviceRecord Data;
 
-        public TimeNodeData(IChannel сhannel, PlayBackDeviceRecord data)
+        public TimeNodeData(IChannel channel, PlayBackDeviceRecord data)
         {
-            _сhannel = сhannel;
+            _channel = channel;
             Data = data;
             // The caption is fixed here from data.ToString(); later changes to Data do not update
             // it.
@@ -62,7 +62,7 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
         /// Export sees the same record and channel this node was built with.
         /// </summary>
         PlayBackDeviceRecord INodeExportRecord.Record { get { return Data; } }
-        IChannel INodeExportChannel.Channel { get { return _сhannel; } }
+        IChannel INodeExportChannel.Channel { get { return _channel; } }
         #endregion
     }
 }
