@@ -62,11 +62,11 @@ namespace GUI.Client.Helpers
                                                            select new
                                                            {
                                                                ev,
-                                                               recordindFiles = GetRecordindFiles(ev)
+                                                               recordingFiles = GetRecordingFiles(ev)
                                                            })
                                                       where (c.ev.RecordFiles != null &&
                                                              c.ev.RecordFiles.Count == 1 &&
-                                                             c.ev.RecordFiles.Count == c.recordindFiles.Count)
+                                                             c.ev.RecordFiles.Count == c.recordingFiles.Count)
                                                       select c.ev).ToList();
 
             // Except relies on default equality of IArchiveEvent, so only the same instances are
@@ -111,7 +111,7 @@ namespace GUI.Client.Helpers
 
             // Only still-open events, or those stopping exactly at midnight, get their stop time
             // taken from their files.
-            resultIntersected = GetRecordindEvents(archiveEvents);
+            resultIntersected = GetRecordingEvents(archiveEvents);
 
             foreach (IArchiveEvent ev in resultIntersected)
             {
@@ -133,7 +133,7 @@ namespace GUI.Client.Helpers
             return IoCServiceHelper.HasEvents(channelId, startTime, stopTime);
         }
 
-        private static List<IArchiveEvent> GetRecordindEvents(IList<IArchiveEvent> events)
+        private static List<IArchiveEvent> GetRecordingEvents(IList<IArchiveEvent> events)
         {
             if (events == null)
             {
@@ -144,7 +144,7 @@ namespace GUI.Client.Helpers
             return (from ev in events where (ev.StopTime == null || ev.StopTime.Value.TimeOfDay == TimeSpan.Zero) select ev).ToList();
         }
 
-        private static List<IRecordFile> GetRecordindFiles(IArchiveEvent ev)
+        private static List<IRecordFile> GetRecordingFiles(IArchiveEvent ev)
         {
             if (ev.RecordFiles == null)
             {
