@@ -8,9 +8,9 @@ namespace GUI.Client.Modules.ArchiveSystem
         {
             // These keys must match the NodeImageKey strings returned by the device and channel
             // node data.
-            TreeImageHolder.Instance.SetIcon("ArchiveSystemModule.IconDevice", ArchiveSystemResource.IconDevice);
-            TreeImageHolder.Instance.SetIcon("ArchiveSystemModule.IconDeleteDevice", ArchiveSystemResource.IconDeleteDevice);
-            TreeImageHolder.Instance.SetIcon("ArchiveSystemModule.IconChannel", ArchiveSystemResource.IconChannel);
+            TreeImageHolder.Instance.SetIcon(ArchiveSystemModule.Icons.IconDevice, ArchiveSystemResource.IconDevice);
+            TreeImageHolder.Instance.SetIcon(ArchiveSystemModule.Icons.IconDeleteDevice, ArchiveSystemResource.IconDeleteDevice);
+            TreeImageHolder.Instance.SetIcon(ArchiveSystemModule.Icons.IconChannel, ArchiveSystemResource.IconChannel);
         }
     }
 }

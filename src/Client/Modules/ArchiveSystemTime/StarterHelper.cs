@@ -9,10 +9,10 @@ namespace GUI.Client.Modules.ArchiveSystemTime
         /// </summary>
         protected override void FillTreeIconHolder()
         {
-            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconChannel", ArchiveSystemTimeResource.IconChannel);
-            GUI.Holders.TreeImageHolder.Instance.SetIcon("ArchiveSystemTimeModule.IconTime", ArchiveSystemTimeResource.IconTime);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon(ArchiveSystemTimeModule.Icons.IconChannel, ArchiveSystemTimeResource.IconChannel);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon(ArchiveSystemTimeModule.Icons.IconTime, ArchiveSystemTimeResource.IconTime);
 
-            GUI.Holders.TreeImageHolder.Instance.SetIcon("", ArchiveSystemTimeResource.IconRecordType);
+            GUI.Holders.TreeImageHolder.Instance.SetIcon(ArchiveSystemTimeModule.Icons.IconRecordType, ArchiveSystemTimeResource.IconRecordType);
         }
     }
 }

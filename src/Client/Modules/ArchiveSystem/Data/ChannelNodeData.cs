@@ -21,7 +21,7 @@ namespace GUI.Client.Modules.ArchiveSystem.Data
         {
             get
             {
-                return "ArchiveSystemModule.IconChannel";
+                return ArchiveSystemModule.Icons.IconChannel;
             }
         }
 

@@ -32,7 +32,7 @@ namespace GUI.Client.Modules.ArchiveSystem.Data
         {
             get
             {
-                return IsDelete ? "ArchiveSystemModule.IconDeleteDevice" : "ArchiveSystemModule.IconDevice";
+                return IsDelete ? ArchiveSystemModule.Icons.IconDeleteDevice : ArchiveSystemModule.Icons.IconDevice;
             }
         }
 

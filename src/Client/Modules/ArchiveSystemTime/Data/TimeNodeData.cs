@@ -46,7 +46,7 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
 
         public override string NodeImageKey
         {
-            get { return "ArchiveSystemTimeModule.IconTime"; }
+            get { return ArchiveSystemTimeModule.Icons.IconTime; }
         }
 
         public override string NodeCaption

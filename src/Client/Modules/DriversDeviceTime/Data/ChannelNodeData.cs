@@ -28,7 +28,7 @@ namespace GUI.Client.Modules.DriversDeviceTime.Data
 
         public override string NodeImageKey
         {
-            get { return "ArchiveSystemTimeModule.IconChannel"; }
+            get { return DriversDeviceTimeModule.Icons.IconChannel; }
         }
 
         public override string NodeCaption

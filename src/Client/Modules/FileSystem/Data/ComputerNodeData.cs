@@ -9,7 +9,7 @@ namespace GUI.Client.Modules.FileSystem.Data
     {
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconNetworkComputer"; }
+            get { return FileSystemModule.Icons.IconNetworkComputer; }
         }
 
         public override string NodeCaption

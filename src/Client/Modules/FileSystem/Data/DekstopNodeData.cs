@@ -11,7 +11,7 @@ namespace GUI.Client.Modules.FileSystem.Data
         
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconDekstop"; }
+            get { return FileSystemModule.Icons.IconDekstop; }
         }
 
         public override string NodeCaption

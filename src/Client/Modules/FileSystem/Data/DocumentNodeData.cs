@@ -9,7 +9,7 @@ namespace GUI.Client.Modules.FileSystem.Data
     {
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconFolder"; }
+            get { return FileSystemModule.Icons.IconFolder; }
         }
 
         public override string NodeCaption

@@ -21,19 +21,19 @@ namespace GUI.Client.Modules.FileSystem.Data
                 switch (DriveInfo.DriveType)
                 {
                     case DriveType.CDRom:
-                        return "FileSystemModule.IconDriveCDROM";
+                        return FileSystemModule.Icons.IconDriveCDROM;
                     case DriveType.Fixed:
-                        return "FileSystemModule.IconDriveFixed";
+                        return FileSystemModule.Icons.IconDriveFixed;
                     case DriveType.Removable:
-                        return "FileSystemModule.IconDriveNoAccess";
+                        return FileSystemModule.Icons.IconDriveNoAccess;
                     case DriveType.NoRootDirectory:
-                        return "FileSystemModule.IconFolder";
+                        return FileSystemModule.Icons.IconFolder;
                     case DriveType.Network:
-                        return "FileSystemModule.IconDriveNetwork";
+                        return FileSystemModule.Icons.IconDriveNetwork;
                     case DriveType.Unknown:
-                        return "FileSystemModule.IconFolder";
+                        return FileSystemModule.Icons.IconFolder;
                     default:
-                        return "FileSystemModule.IconFolder";
+                        return FileSystemModule.Icons.IconFolder;
                 }
             }
         }

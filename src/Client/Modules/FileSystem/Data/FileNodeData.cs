@@ -25,7 +25,7 @@ namespace GUI.Client.Modules.FileSystem.Data
         }
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconFile"; }
+            get { return FileSystemModule.Icons.IconFile; }
         }
 
         public override string NodeCaption

@@ -18,7 +18,7 @@ namespace GUI.Client.Modules.FileSystem.Data
 
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconNetworkComputerShare"; }
+            get { return FileSystemModule.Icons.IconNetworkComputerShare; }
         }
 
         public override string NodeCaption

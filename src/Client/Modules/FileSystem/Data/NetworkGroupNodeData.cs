@@ -16,7 +16,7 @@ namespace GUI.Client.Modules.FileSystem.Data
 
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconNetworkGroup"; }
+            get { return FileSystemModule.Icons.IconNetworkGroup; }
         }
 
         public override string NodeCaption

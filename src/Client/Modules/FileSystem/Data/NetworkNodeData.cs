@@ -9,7 +9,7 @@ namespace GUI.Client.Modules.FileSystem.Data
     {
         public override string NodeImageKey
         {
-            get { return "FileSystemModule.IconNetwork"; }
+            get { return FileSystemModule.Icons.IconNetwork; }
         }
 
         public override string NodeCaption
