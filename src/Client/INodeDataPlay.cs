@@ -10,7 +10,7 @@ namespace GUI.Client
 	public interface INodeDataPlay
 	{
 		/// <summary>
-		/// Указывает является ли файл conducktor
+		/// Указывает, является ли файл файлом проводника
 		/// </summary>
 		bool IsExplorer { get; }
 
