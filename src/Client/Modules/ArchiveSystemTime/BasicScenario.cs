@@ -193,8 +193,8 @@ namespace GUI.Client.Modules.ArchiveSystemTime
                 NodeViewData channelNode = new NodeViewData(channelData, providerData, NodeStatus.ExpandedWithChildren);
                 // Prevents a channel selected both directly and via another entry from appearing
                 // twice.
-                var address = result.Find(res => res.NodeData != null && res.NodeData.EqualsTo(channelNode.NodeData));
-                if ((address == null) && (ChannelHasRecords((int)channelData.Channel.Id, DateTimeHelper.NewDate(date, start), DateTimeHelper.NewDate(date, end))))
+                var nodeExist = result.Find(res => res.NodeData != null && res.NodeData.EqualsTo(channelNode.NodeData));
+                if ((nodeExist == null) && (ChannelHasRecords((int)channelData.Channel.Id, DateTimeHelper.NewDate(date, start), DateTimeHelper.NewDate(date, end))))
                 {
                     result.Add(channelNode);
                 }
@@ -203,9 +203,9 @@ namespace GUI.Client.Modules.ArchiveSystemTime
             return false;
         }
 
-        private int GetCountEvents(DateTime dateStart, DateTime dateEnd, RecordTypeNodeData scheduleNodeData)
+        private int GetCountEvents(DateTime dateStart, DateTime dateEnd, RecordTypeNodeData recordTypeNodeData)
         {
-            return GetCountEvents((int)scheduleNodeData.Channel.Id, dateStart, dateEnd, scheduleNodeData.VideoType);
+            return GetCountEvents((int)recordTypeNodeData.Channel.Id, dateStart, dateEnd, recordTypeNodeData.VideoType);
         }
 
         private int GetCountEvents(int channelId, DateTime dateStart, DateTime dateEnd, RecordEventType recordEventType)

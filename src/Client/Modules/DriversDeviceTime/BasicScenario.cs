@@ -174,8 +174,8 @@ namespace GUI.Client.Modules.DriversDeviceTime
             // With StatusAlarm as "тревоги [{0}]", 3 alarm records give "тревоги [3]".
             name = string.Format(name, count);
 
-            var recordnodeData = new NodeViewData(name, nodeData.NodeHint, nodeData.NodeImageKey, providerData, GetStatusNode(count), nodeData);
-            result.Add(recordnodeData);
+            var recordTypeNode = new NodeViewData(name, nodeData.NodeHint, nodeData.NodeImageKey, providerData, GetStatusNode(count), nodeData);
+            result.Add(recordTypeNode);
         }
 
         /// <summary>
