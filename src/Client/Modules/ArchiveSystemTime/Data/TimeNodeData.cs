@@ -16,11 +16,11 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
 
         public IArchiveEvent Event { get; private set; }
 
-        private readonly Entities.DeviceOriented.IChannel channel;
+        private readonly Entities.DeviceOriented.IChannel _channel;
 
         public TimeNodeData(Entities.DeviceOriented.IChannel channel, IArchiveEvent ev)
         {
-            this.channel = channel;
+            _channel = channel;
             Event = ev;
 
             // A null StopTime compares as the day of DateTime.MinValue, so it usually counts as a
@@ -143,14 +143,14 @@ namespace GUI.Client.Modules.ArchiveSystemTime.Data
         public DateTime? StopTime { get { return Event.StopTime; } }
         public string DeviceChannelName
         {
-            get { return string.Format("{0}_{1}", channel.CoupledDevice.Name, channel.Name); }
+            get { return string.Format("{0}_{1}", _channel.CoupledDevice.Name, _channel.Name); }
         }
 
         #endregion
 
         #region INodeExportChannel Members
 
-        Entities.DeviceOriented.IChannel INodeExportChannel.Channel { get { return channel; } }
+        Entities.DeviceOriented.IChannel INodeExportChannel.Channel { get { return _channel; } }
 
         #endregion
     }
